@@ -373,7 +373,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
 
 
-                cmd.Parameters.AddWithValue("@VBID", _RID);
+                cmd.Parameters.AddWithValue("@VBID", _vendorid);
                 cmd.Parameters.AddWithValue("@Billno", _billno);
                 cmd.Parameters.AddWithValue("@Paiddate", _Paiddate);
                 cmd.Parameters.AddWithValue("@Tax", _tax);

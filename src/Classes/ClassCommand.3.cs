@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows;
-using System.Data.SqlClient;
 using BARANDRESTORENT_WPF_;
-using System.Windows.Controls;
 
 
 namespace BARANDRESTORENT_WPF_.Classes

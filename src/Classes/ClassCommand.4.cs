@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Data.SqlClient;
 using System.Data;
 using System.Data.OleDb;
 

@@ -538,6 +538,34 @@ namespace BARANDRESTORENT_WPF_.Classes
             return ds;
         }
         #endregion
+
+
+        #region selectRestaurantstockentryDatewise
+        /// <summary>
+        /// Lists the lines of every purchase paid from _date through the whole day of Paiddate, each
+        /// with its bill, vendor, item and unit.
+        /// </summary>
+        public DataSet selectRestaurantstockentryDatewise(out string err)
+        {
+            ds = new DataSet();
+            try
+            {
+                string Query = "Select r.RSID,r.Billno,r.Paiddate,v.Vendorname,r.Subtotal,r.Tax,r.Discount,r.Total,r.Paidamt,r.Balance,i.FullItemName,d.QUANTITY,d.Rate,u.ItemUnit,d.TOTALAMT from TBLRestaurantstockentry as r,TBLRestaurantstockentrydetail as d,TBLResAddItem as i,TBLUnit as u,TBLVendorRegRestaurant as v where d.RSID=r.RSID and i.RAID=d.RAID and u.ID=d.ID and v.VRID=r.VRID and r.Paiddate>=@FromDate and r.Paiddate<@ToDate order by r.Paiddate,r.RSID";
+
+                da = new OleDbDataAdapter(Query, con);
+                da.SelectCommand.Parameters.AddWithValue("@FromDate", _date);
+                da.SelectCommand.Parameters.AddWithValue("@ToDate", _Paiddate.AddDays(1));
+                da.Fill(ds);
+
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+            }
+            err = error;
+            return ds;
+        }
+        #endregion
         
 
         #region selectRestaurantstockentrydetail
@@ -667,7 +695,8 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         #region UpdateStockIssueRestaurant
         /// <summary>
-        /// Rewrites the issue row whose SRID equals _id. It returns true even when no row matched.
+        /// Rewrites the issue row whose SRID equals _BARID; _id is the item (RAID), as in the insert.
+        /// It returns true even when no row matched.
         /// </summary>
         public bool UpdateStockIssueRestaurant(out string err)
         {
@@ -687,7 +716,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@RAID", _id);
                 cmd.Parameters.AddWithValue("@IssueQty", _Qty);
                 cmd.Parameters.AddWithValue("@IssueDate", _date);
-                cmd.Parameters.AddWithValue("@SRID", _id);
+                cmd.Parameters.AddWithValue("@SRID", _BARID);
 
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";

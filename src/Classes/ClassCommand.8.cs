@@ -354,7 +354,10 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                 cmd.CommandText = @"Update TBLTableAllotment set EID=@EID,RID=@RID where ID=@ID";
                 cmd.Connection = con;
-                cmd.Parameters.AddWithValue("@ItemUnit", this._fname);
+                // EID from _id, RID from _RID (the table, as in the insert), the allotment key from _OID.
+                cmd.Parameters.AddWithValue("@EID", this._id);
+                cmd.Parameters.AddWithValue("@RID", this._RID);
+                cmd.Parameters.AddWithValue("@ID", this._OID);
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
@@ -438,6 +441,31 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // Here the table id is read from _RID, not _id, so the caller must set a different
                 // field than for selectTableAllotmenttablewise.
                 da = new OleDbDataAdapter(@"Select e.FullName,e.EID,t.TableName from TBLTableAllotment as al,TBLTable as t,TBLEMployee as e where  al.TID=t.TID and al.EID=e.EID and al.TID=@TID ", con);
+                da.SelectCommand.Parameters.AddWithValue("@TID", this._RID);
+
+                da.Fill(ds);
+
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+                ds = null;
+            }
+            err = error;
+            return ds;
+        }
+        #endregion
+        #region To Select Items
+
+        public DataSet selectTableAllotmentid(out string err)
+        {
+            ds = new DataSet();
+            try
+            {
+
+                ds = new DataSet();
+                // The allotment key of the table in _RID, which UpdateTableAllotment reads from _OID.
+                da = new OleDbDataAdapter(@"Select ID from TBLTableAllotment where TID=@TID ", con);
                 da.SelectCommand.Parameters.AddWithValue("@TID", this._RID);
 
                 da.Fill(ds);
@@ -1205,6 +1233,29 @@ namespace BARANDRESTORENT_WPF_.Classes
                 da = new OleDbDataAdapter(sql, con);
                 da.SelectCommand.Parameters.AddWithValue("@OID", this._RID);
                 da.Fill(ds, "Stock");
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+            }
+            err = error;
+            return ds;
+        }
+        #endregion
+        #region select Restaurant Sale
+
+        public DataSet selectRestaurantSale(out string err)
+        {
+            ds = new DataSet();
+            try
+            {
+                // Menu lines (MRDID set) of the bills paid from _date through the whole day of Paiddate.
+                string sql = @"Select o.Billno,o.PaidDate,o.CustomerName,d.MRDID,d.FullItemName,d.Price,d.QTY from TBLBookTable as o,TBLBookTableDetail as d where d.BookID=o.BookID and d.MRDID<>0 and o.PaidDate>=@FromDate and o.PaidDate<@ToDate order by o.PaidDate,o.Billno";
+
+                da = new OleDbDataAdapter(sql, con);
+                da.SelectCommand.Parameters.AddWithValue("@FromDate", this._date);
+                da.SelectCommand.Parameters.AddWithValue("@ToDate", this._Paiddate.AddDays(1));
+                da.Fill(ds);
             }
             catch (Exception ex)
             {

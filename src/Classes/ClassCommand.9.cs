@@ -307,8 +307,8 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                 cmd.Parameters.AddWithValue("@HID", _id);
                 cmd.Parameters.AddWithValue("@HolderDate", _Paiddate);
-                cmd.Parameters.AddWithValue("@1000ml",_Qty);
-                cmd.Parameters.AddWithValue("@750ml",_1000ml);
+                cmd.Parameters.AddWithValue("@1000ml", _1000ml);
+                cmd.Parameters.AddWithValue("@750ml", _750ml);
                 cmd.Parameters.AddWithValue("@375ml", _375ml);
                 cmd.Parameters.AddWithValue("@180ml", _180ml);
                 cmd.Parameters.AddWithValue("@90ml", _90ml);
@@ -332,6 +332,26 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             err = error;
             return flag;
+        }
+        public DataSet selectPermitholderdatewise(out string err)
+        {
+            ds = new DataSet();
+
+            try
+            {
+                // The saved bottles per holder from _date through the whole day of Paiddate.
+                string sql = "Select h.NameHolder,h.Permitno,h.kindof,p.HID,p.HolderDate,p.A1000ml,p.A750ml,p.A375ml,p.A180ml,p.A90ml,p.A60ml,p.A650ml,p.A325ml from TBLPermitdatewisesavelist as p,TBLPermitHolder as h where p.HID=h.HID and p.HolderDate>=@FromDate and p.HolderDate<@ToDate order by h.NameHolder,p.HolderDate";
+                da = new OleDbDataAdapter(sql, con);
+                da.SelectCommand.Parameters.AddWithValue("@FromDate", _date);
+                da.SelectCommand.Parameters.AddWithValue("@ToDate", _Paiddate.AddDays(1));
+                da.Fill(ds);
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+            }
+            err = error;
+            return ds;
         }
         public DataSet selectProjectform(out string err)
         {
@@ -601,7 +621,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@BUID", _RID);
                 cmd.Parameters.AddWithValue("@ML", _ML);
                 cmd.Parameters.AddWithValue("@MLPrice", _rate);
-                cmd.Parameters.AddWithValue("@OID", _id);
+                cmd.Parameters.AddWithValue("@OID", _OID);
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
 
 namespace BARANDRESTORENT_WPF_.Classes
 {
