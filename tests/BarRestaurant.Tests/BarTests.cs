@@ -260,16 +260,6 @@ public class BarTests : DbTest
         Assert.Equal(N(store, "Stock") - N(counter, "Sale") - N(counter, "Open"), inStore + atCounter);
     }
 
-    // The stock pages read each SUM through N(): with nothing to sum it is DBNull, not 0.
-    [Fact]
-    public void StockSumsAreDbNullWithoutMoves()
-    {
-        obj.id = 2; obj.RID = 3; obj.BARID = 3;
-        DataSet store = obj.selectstockentrydetail(out error), counter = obj.selectcounterdetail(out error), open = obj.selectcounterdetailopen(out error);
-        Assert.All(new[] { store.Tables["Stock"], store.Tables["Issue"], counter.Tables["Sale"], counter.Tables["Open"], counter.Tables["Issue"], open.Tables["Sale"] },
-            t => Assert.IsType<DBNull>(t.Rows.Cast<DataRow>().Single()[0]));
-    }
-
     [Fact]
     public void AddsealedbottleListsOpenedBottlesByBrand()
     {

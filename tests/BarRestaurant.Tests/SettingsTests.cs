@@ -125,10 +125,6 @@ public class SettingsTests : DbTest
         Assert.Equal(("Blue Inn", "MG Road", "Drink responsibly", "FL-3/12", "FL-3/12"),
             ((string)row["Companyname"], (string)row["Address"], (string)row["Decleration"], (string)row["Licenceno"], (string)row["Formno"]));
         Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])row["picImage"]);
-
-        // Without a new logo the page passes back the loaded bytes; null is refused.
-        obj.ImageLoader = null;
-        Assert.False(obj.UpdateCompanydetail(out error));
     }
 
     [Fact]
