@@ -38,7 +38,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 t.Columns.Add(c, typeof(double));
             foreach (string s in sizes)
             {
-                double o = V(s + "OP") - V(s + "OS");
+                double o = V(s + "OP") - V(s + "OS") - (V(s + "P") - V(s + "S"));
                 t.Rows.Add(s, o, V(s + "P"), V(s + "S"), o + V(s + "P") - V(s + "S"));
             }
             return t;

@@ -40,11 +40,12 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             return t;
         }
 
-        void AddRows(DataTable t, string period)
+        void AddRows(DataTable t, string period, bool upToPeriod)
         {
             foreach (string s in sizes)
             {
                 double o = V(s + "OP") - V(s + "OS");
+                if (upToPeriod) o -= V(s + "P") - V(s + "S");
                 t.Rows.Add(period, s, o, V(s + "P"), V(s + "S"), o + V(s + "P") - V(s + "S"));
             }
         }
@@ -64,12 +65,12 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             obj.YDate = DTPYear.SelectedDate.Value.Date;
             obj.id = Convert.ToInt32(CMBBrand.SelectedValue);
             ds = obj.selectstockentryBarunitwiseYearly(out error);
-            AddRows(brand, CMBBrand.Text);
+            AddRows(brand, CMBBrand.Text, true);
             for (int m = 1; m <= 12; m++)
             {
                 obj.YDate = new DateTime(y, m, 1);
                 ds = obj.selectstockentryBarunitwiseYearlyDay(out error);
-                AddRows(months, obj.YDate.ToString("MMMM"));
+                AddRows(months, obj.YDate.ToString("MMMM"), false);
             }
             CRT.BarStockReportYearly1 report = new CRT.BarStockReportYearly1();
             report.SetDataSource(rds);

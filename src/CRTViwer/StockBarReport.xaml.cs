@@ -8,7 +8,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
 {
     /// <summary>
     /// Stock Report: one brand's opening, receipts, sales and closing per bottle size between two
-    /// dates. Opening = bought − sold up to From; closing = opening + receipts − sales.
+    /// dates. Opening = bought − sold before From; closing = opening + receipts − sales.
     /// </summary>
     public partial class StockBarReport : Page
     {
@@ -37,18 +37,23 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 return;
             }
             obj.id = Convert.ToInt32(CMBBrand.SelectedValue);
-            obj.date = DTPFrom.SelectedDate.Value.Date;
+            obj.date = DTPFrom.SelectedDate.Value.Date.AddDays(-1);
             obj.Paiddate = DTPTo.SelectedDate.Value.Date;
+            ds = obj.selectstockentryBarunitwise(out error);
+            double[] open = new double[sizes.Length];
+            for (int i = 0; i < sizes.Length; i++)
+                open[i] = V(sizes[i] + "OP") - V(sizes[i] + "OS");
+            obj.date = DTPFrom.SelectedDate.Value.Date;
             ds = obj.selectstockentryBarunitwise(out error);
             CRT.Dataset.DataSet1 rds = new CRT.Dataset.DataSet1();
             DataTable t = rds.Tables.Add("BarStock");
             t.Columns.Add("Size");
             foreach (string c in new[] { "Opening", "Receipts", "Sales", "Closing" })
                 t.Columns.Add(c, typeof(double));
-            foreach (string s in sizes)
+            for (int i = 0; i < sizes.Length; i++)
             {
-                double o = V(s + "OP") - V(s + "OS");
-                t.Rows.Add(s, o, V(s + "P"), V(s + "S"), o + V(s + "P") - V(s + "S"));
+                string s = sizes[i];
+                t.Rows.Add(s, open[i], V(s + "P"), V(s + "S"), open[i] + V(s + "P") - V(s + "S"));
             }
             CRT.StockBarReport1 report = new CRT.StockBarReport1();
             report.SetDataSource(rds);

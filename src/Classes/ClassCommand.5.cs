@@ -26,7 +26,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // Purchases come from stock-entry details joined to their header on BSID, because
                 // the paid date lives on the header. Dates are written year first inside #
                 // delimiters, so Jet cannot read the day and month the wrong way round.
-                string a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate <= #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                string a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                    "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "#  and d.BUID=1 ";
                 // Each select returns only the sum, with no BUID column. The DataTable name given
                 // to Fill is therefore the only thing that tells the sizes apart, and a reader

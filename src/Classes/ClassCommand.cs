@@ -540,7 +540,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 if (con.State == ConnectionState.Closed) con.Open();
                 cmd = new OleDbCommand();
                 cmd.Connection = con;
-                cmd.CommandText = "Update TBLBarItem set BarItemUnit=@BarItemUnit where ID=" + _id + "";
+                cmd.CommandText = "Update TBLBarItemUnit set BarItemUnit=@BarItemUnit where BUID=" + _id + "";
 
                 cmd.Connection = con;
                 cmd.Parameters.AddWithValue("@BarItemUnit", _fname);
@@ -563,7 +563,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 if (con.State == ConnectionState.Closed) con.Open();
                 cmd = new OleDbCommand();
                 cmd.Connection = con;
-                cmd.CommandText = "Delete from TBLBarItemUnit where ID=" + _id;
+                cmd.CommandText = "Delete from TBLBarItemUnit where BUID=" + _id;
 
                 cmd.Connection = con;
                 cmd.ExecuteNonQuery();

@@ -102,13 +102,21 @@ public class SettingsTests : DbTest
     }
 
     [Fact]
-    public void BarItemUnitAddsABottleSizeAfterTheEightFixedOnes()
+    public void BarItemUnitAddsRenamesAndDeletesABottleSize()
     {
+        string[] fixedSizes = { "1000ml", "750ml", "375ml", "180ml", "90ml", "60ml", "650ml", "325ml" };
         var obj = new ClassCommand { fname = "2000ml" };
         Assert.True(obj.InsertBarItemUnit(out string error), error);
         var ds = obj.selectBarItemUnit(out error);
-        Assert.Equal(new[] { "1000ml", "750ml", "375ml", "180ml", "90ml", "60ml", "650ml", "325ml", "2000ml" }, Column(ds, "BarItemUnit"));
+        Assert.Equal(fixedSizes.Append("2000ml"), Column(ds, "BarItemUnit"));
         Assert.Equal(9, ds.Tables[0].Rows[8]["BUID"]);
+
+        obj.id = 9; obj.fname = "1500ml";
+        Assert.True(obj.UpdateBarItem(out error), error);
+        Assert.Equal(fixedSizes.Append("1500ml"), Column(obj.selectBarItemUnit(out error), "BarItemUnit"));
+
+        Assert.True(obj.DeleteBarItemUnit(out error), error);
+        Assert.Equal(fixedSizes, Column(obj.selectBarItemUnit(out error), "BarItemUnit"));
     }
 
     [Fact]
