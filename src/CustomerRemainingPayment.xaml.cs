@@ -52,6 +52,7 @@ namespace BARANDRESTORENT_WPF_
         {
             float paid;
             if (billno == 0 || !float.TryParse(txtpaidamt.Text, out paid)) { MessageBox.Show("Please show a bill and enter the paid amount"); return; }
+            if (DTPDate.SelectedDate == null) { MessageBox.Show("Please select the date"); return; }
             obj.empid = billno;
             obj.fname = customer;
             obj.Paiddate = DTPDate.SelectedDate.Value.Date;

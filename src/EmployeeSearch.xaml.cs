@@ -40,6 +40,16 @@ namespace BARANDRESTORENT_WPF_
             }
         }
 
+        private void CMBEmployee_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (CMBEmployee.SelectedValue != null) CMBDesignation.SelectedIndex = -1;
+        }
+
+        private void CMBDesignation_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (CMBDesignation.SelectedValue != null) CMBEmployee.SelectedIndex = -1;
+        }
+
         private void btnsearch_Click(object sender, RoutedEventArgs e)
         {
             obj.id = Convert.ToInt32(CMBEmployee.SelectedValue);

@@ -48,7 +48,7 @@ namespace BARANDRESTORENT_WPF_
             TID = Convert.ToInt32(r["TID"]);
             Tablename = r["Tablename"].ToString();
             OID = 0;
-            txtcustomer.Text = txtmobile.Text = "";
+            txtcustomer.Text = txtmobile.Text = txtdiscount.Text = txtpaidamt.Text = txtaccountno.Text = txtbank.Text = txtbranch.Text = txtifsc.Text = "";
             obj.id = TID;
             ds = obj.selectordertable(out error);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)

@@ -143,6 +143,7 @@ namespace BARANDRESTORENT_WPF_
             int BUID = MRDID == 0 ? Convert.ToInt32(comboBox4.SelectedValue) : 0;
             if (rate == 0 || qty <= 0 || (MRDID == 0 && BUID == 0)) { MessageBox.Show("Please select an item, its size and a quantity"); return; }
             dt.Rows.Add(null, OID, MRDID == 0 ? BAID : 0, BUID, MRDID, label13.Content, rate * qty, qty, peg ? ml * qty : 0, peg);
+            comboBox1.SelectedIndex = GRDRestaurant.SelectedIndex = comboBox3.SelectedIndex = -1;
             Total();
         }
 
