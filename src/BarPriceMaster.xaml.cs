@@ -51,20 +51,13 @@ namespace BARANDRESTORENT_WPF_
             else MessageBox.Show(error);
         }
 
-        /// <summary>
-        /// UpdateBarPrice matches on BAID alone and would rewrite every size of the brand, so a
-        /// price is changed by deleting its row and adding it again.
-        /// </summary>
         private void btnupdate_Click(object sender, RoutedEventArgs e)
         {
             if (PID == 0) { MessageBox.Show("Please select a price"); return; }
             if (!fill()) return;
-            obj.id = PID;
-            if (!obj.DeleteBarPrice(out error)) { MessageBox.Show(error); return; }
-            fill();
-            if (obj.InsertBarPrice(out error)) MessageBox.Show("Price updated");
+            obj.OID = PID;
+            if (obj.UpdateBarPrice(out error)) { MessageBox.Show("Price updated"); bind(); }
             else MessageBox.Show(error);
-            bind();
         }
 
         private void btndelete_Click(object sender, RoutedEventArgs e)

@@ -33,6 +33,7 @@ namespace BARANDRESTORENT_WPF_
                 txtemailid.Text = row["Emailid"].ToString();
                 txtdecleration.Text = row["Decleration"].ToString();
                 txtlicenceno.Text = row["Licenceno"].ToString();
+                txtformno.Text = row["Formno"].ToString();
                 if (row["picImage"] is byte[])
                     showlogo((byte[])row["picImage"]);
             }
@@ -67,7 +68,8 @@ namespace BARANDRESTORENT_WPF_
             obj.phoneno = txtphoneno.Text;
             obj.emailid = txtemailid.Text;
             obj.Department = txtdecleration.Text;
-            obj.location = txtlicenceno.Text;
+            obj.licenceno = txtlicenceno.Text;
+            obj.location = txtformno.Text;
             obj.ImageLoader = logo;
             if (obj.UpdateCompanydetail(out error))
                 MessageBox.Show("Company detail saved");

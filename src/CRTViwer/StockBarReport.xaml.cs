@@ -37,13 +37,8 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 return;
             }
             obj.id = Convert.ToInt32(CMBBrand.SelectedValue);
-            obj.date = DTPFrom.SelectedDate.Value.Date.AddDays(-1);
-            obj.Paiddate = DTPTo.SelectedDate.Value.Date;
-            ds = obj.selectstockentryBarunitwise(out error);
-            double[] open = new double[sizes.Length];
-            for (int i = 0; i < sizes.Length; i++)
-                open[i] = V(sizes[i] + "OP") - V(sizes[i] + "OS");
             obj.date = DTPFrom.SelectedDate.Value.Date;
+            obj.Paiddate = DTPTo.SelectedDate.Value.Date;
             ds = obj.selectstockentryBarunitwise(out error);
             CRT.Dataset.DataSet1 rds = new CRT.Dataset.DataSet1();
             DataTable t = rds.Tables.Add("BarStock");
@@ -53,7 +48,8 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             for (int i = 0; i < sizes.Length; i++)
             {
                 string s = sizes[i];
-                t.Rows.Add(s, open[i], V(s + "P"), V(s + "S"), open[i] + V(s + "P") - V(s + "S"));
+                double open = V(s + "OP") - V(s + "OS");
+                t.Rows.Add(s, open, V(s + "P"), V(s + "S"), open + V(s + "P") - V(s + "S"));
             }
             CRT.StockBarReport1 report = new CRT.StockBarReport1();
             report.SetDataSource(rds);

@@ -12,7 +12,7 @@ namespace BARANDRESTORENT_WPF_.Classes
        
         /// <summary>
         /// Builds one DataSet of 32 single-value tables for the brand in _id. OP and OS hold bought
-        /// and sold totals up to _date. P and S hold bought and sold totals from _date to Paiddate.
+        /// and sold totals before _date. P and S hold bought and sold totals from _date to Paiddate.
         /// Each total is split by BUID 1 to 8.
         /// </summary>
         public DataSet selectstockentryBarunitwise(out string err)
@@ -28,80 +28,80 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // The table name ties each BUID to a size label: 1 is 1000ml, 2 is 750ml, and so
                 // on down to 8 for 325ml. A changed BUID must keep its table name in step. Dates
                 // go in as #...# literals in year/month/day order.
-                string query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=1" + " and d.BAID=" + _id;
+                string query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=1" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 // Each Fill adds one table with one row and one unnamed column. For example,
                 // entries of 2, 5 and 1 for BUID 1 give 8 in 1000mlOP. With no matching rows the
                 // single value is DBNull, not 0.
                 da.Fill(ds, "1000mlOP");
-                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=2" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=2" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "750mlOP");
-                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=3" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=3" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "375mlOP");
-                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=4" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=4" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "180mlOP");
-                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=5" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=5" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "90mlOP");
-                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=6" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=6" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "60mlOP");
-                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=7" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=7" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "650mlOP");
-                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=8" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=8" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "325mlOP");
                 // Sales come from TBLBookTableDetail and only count rows with Status=false. Unlike
                 // the purchase queries, they filter on the detail row's own Adddate, with no join
                 // to a header table.
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=1" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=1" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "1000mlOS");
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=2" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=2" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "750mlOS");
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=3" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=3" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "375mlOS");
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=4" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=4" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "180mlOS");
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=5" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=5" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "90mlOS");
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=6" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=6" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "60mlOS");
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=7" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=7" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "650mlOS");
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate <= #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=8" + " and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=8" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
 
                 da.Fill(ds, "325mlOS");
 
 
                 // This range is inclusive at both ends, from _date through Paiddate. Stock dated
-                // exactly on _date therefore also falls in the OP totals above. If Paiddate is
+                // exactly on _date falls here and not in the OP totals above. If Paiddate is
                 // before _date, every P and S value comes back DBNull.
                 query = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate >= #" + _date.ToString("yyyy/MM/dd") + "# and s.PaidDate <= #" +Paiddate.ToString("yyyy/MM/dd") + "# and d.BUID=1" + " and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
@@ -198,9 +198,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // time of day keeps the row out of every total in this method.
                 da = new OleDbDataAdapter(query, con);
                 da.Fill(ds, "1000mlS");
-                // This query has no Status=false condition, so 750mlS counts rows of any Status
-                // for BUID 2.
-                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where   d.Adddate = #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=2 and d.BAID=" + _id;
+                query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=2 and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
                 da.Fill(ds, "750mlS");
                 query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _date.ToString("yyyy/MM/dd") + "# and d.BUID=3" + " and d.BAID=" + _id;
@@ -229,8 +227,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 da.Fill(ds, "Amount");
 
                 // Allqty is also summed across all BUIDs. It can differ from the sum of the eight
-                // size tables: it includes BUIDs outside 1 to 8, and it excludes BUID 2 rows whose
-                // Status is true.
+                // size tables: it includes BUIDs outside 1 to 8.
                 query = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _date.ToString("yyyy/MM/dd") + "# and d.BAID=" + _id;
                 da = new OleDbDataAdapter(query, con);
                 da.Fill(ds, "Allqty");

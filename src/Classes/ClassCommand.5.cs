@@ -224,68 +224,68 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // DataSet would append rows to tables of the same name.
                 ds = new DataSet();
 
-                string a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=1 ";
+                string a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=1 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "1000mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=2 ";
+                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=2 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "750mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=3 ";
+                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=3 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "375mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=4 ";
+                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=4 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "180mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=5 ";
+                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=5 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "90mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=6 ";
+                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=6 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "60mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=7 ";
+                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=7 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "650mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) < " + _YDate.Year + " and d.BUID=8 ";
+                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=8 ";
                 da = new OleDbDataAdapter(a, con);
                 da.Fill(ds, "325mlOP");
 
-                string b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=1 ";
+                string b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=1 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "1000mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=2 ";
+                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=2 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "750mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=3 ";
+                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=3 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "375mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=4 ";
+                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=4 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "180mlOS");
 
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=5 ";
+                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=5 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "90mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=6 ";
+                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=6 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "60mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=7 ";
+                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=7 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "650mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) < " + _YDate.Year + " and d.BUID=8 ";
+                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=8 ";
                 da = new OleDbDataAdapter(b, con);
                 da.Fill(ds, "325mlOS");
 

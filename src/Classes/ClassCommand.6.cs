@@ -10,9 +10,8 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// <summary>
         /// Builds one DataSet with sixteen single-value tables. The "OP" tables sum stock entry
         /// quantities and the "OS" tables sum sold quantities, one table per BUID from 1 to 8, and
-        /// each table name carries the size label given to that BUID. Month() yields 1–12 and only
-        /// the month number is compared, so with _MDate in January (Month = 1) no row matches and
-        /// every table holds one row with a null sum.
+        /// each table name carries the size label given to that BUID. Both count every entry paid
+        /// before the month of _MDate, in its year or in an earlier one.
         /// </summary>
         public DataSet selectOpeningbalanceMonthly(out string err)
         {
@@ -21,54 +20,54 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 ds = new DataSet();
                 //Open Balance
-                var liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=1 ";
+                var liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=1 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "1000mlOP");
-                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + "  and d.BUID=2 ";
+                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ")  and d.BUID=2 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "750mlOP");
-                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=3 ";
+                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=3 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "375mlOP");
-                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=4 ";
+                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=4 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "180mlOP");
-                 liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=5 ";
+                 liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=5 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "90mlOP");
-                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=6 ";
+                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=6 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "60mlOP");
-                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=7 ";
+                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=7 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "650mlOP");
-                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=8 ";
+                liqQry = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=8 ";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "325mlOP");
               
                 //SALE
-                string liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=1 ";
+                string liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=1 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "1000mlOS");
-                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=2 ";
+                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=2 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "750mlOS");
-                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + "  and d.BUID=3 ";
+                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ")  and d.BUID=3 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "375mlOS");
-                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=4 ";
+                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=4 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "180mlOS");
-                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=5 ";
+                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=5 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "90mlOS");
-                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=6 ";
+                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=6 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "60mlOS");
-                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=7 ";
+                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=7 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "650mlOS");
-                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and Month([s.Paiddate]) < " + _MDate.Month + " and d.BUID=8 ";
+                liqQry2 = "Select SUM(d.QTY) from TBLBookTable as s,TBLBookTableDetail as d where s.BookID=d.BookID and (Month([s.Paiddate]) < " + _MDate.Month + " and Year([s.Paiddate]) = " + _MDate.Year + " or Year([s.Paiddate]) < " + _MDate.Year + ") and d.BUID=8 ";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "325mlOS");
             }
@@ -409,7 +408,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
 
         /// <summary>
-        /// Fills three one-row tables for one employee and month number: "all" counts every
+        /// Fills three one-row tables for one employee and the month of _date: "all" counts every
         /// non-null Status, "abs" counts false and "pre" counts true. When no Status is null, "all"
         /// equals "abs" plus "pre", for example 30 = 4 + 26.
         /// </summary>
@@ -418,13 +417,13 @@ namespace BARANDRESTORENT_WPF_.Classes
             ds = new DataSet();
             try
             {
-               var liqQry = "Select count(a.Status) as Status from TBLEmployeeAttaindance as a,TBLEMployee as e where e.EID=a.EID and e.EID=" + _id + " and MONTH(a.Attaindancedate)=" +_date.Month + "";
+               var liqQry = "Select count(a.Status) as Status from TBLEmployeeAttaindance as a,TBLEMployee as e where e.EID=a.EID and e.EID=" + _id + " and MONTH(a.Attaindancedate)=" +_date.Month + " and Year(a.Attaindancedate)=" + _date.Year + "";
                 da = new OleDbDataAdapter(liqQry, con);
                 da.Fill(ds, "all");
-               var liqQry1 = "Select count(a.Status) as Status from TBLEmployeeAttaindance as a,TBLEMployee as e where a.Status=false and e.EID=a.EID and e.EID=" + _id + "  and MONTH(a.Attaindancedate)=" + _date.Month + "";
+               var liqQry1 = "Select count(a.Status) as Status from TBLEmployeeAttaindance as a,TBLEMployee as e where a.Status=false and e.EID=a.EID and e.EID=" + _id + "  and MONTH(a.Attaindancedate)=" + _date.Month + " and Year(a.Attaindancedate)=" + _date.Year + "";
                 da = new OleDbDataAdapter(liqQry1, con);
                 da.Fill(ds, "abs");
-              var  liqQry2 = "Select count(a.Status) as Status from TBLEmployeeAttaindance as a,TBLEMployee as e where a.Status=true and e.EID=a.EID and e.EID=" + _id + " and MONTH(a.Attaindancedate)=" + _date.Month + "";
+              var  liqQry2 = "Select count(a.Status) as Status from TBLEmployeeAttaindance as a,TBLEMployee as e where a.Status=true and e.EID=a.EID and e.EID=" + _id + " and MONTH(a.Attaindancedate)=" + _date.Month + " and Year(a.Attaindancedate)=" + _date.Year + "";
                 da = new OleDbDataAdapter(liqQry2, con);
                 da.Fill(ds, "pre");
             }
@@ -445,10 +444,10 @@ namespace BARANDRESTORENT_WPF_.Classes
             ds = new DataSet();
             try
             {
-                var liqqry = "Select Count(Status) as Status  from TBLEmployeeAttaindance where EID=" + _id + " and Status=false and Month(Attaindancedate)=" + _date.Month + " ";
+                var liqqry = "Select Count(Status) as Status  from TBLEmployeeAttaindance where EID=" + _id + " and Status=false and Month(Attaindancedate)=" + _date.Month + " and Year(Attaindancedate)=" + _date.Year + " ";
                 da = new OleDbDataAdapter(liqqry, con);
                 da.Fill(ds, "absent");
-                var liqqry2 = "Select Count(Status) as Status1  from TBLEmployeeAttaindance where EID=" + _id + " and Month(Attaindancedate)=" + _date.Month + "  ";
+                var liqqry2 = "Select Count(Status) as Status1  from TBLEmployeeAttaindance where EID=" + _id + " and Month(Attaindancedate)=" + _date.Month + " and Year(Attaindancedate)=" + _date.Year + "  ";
                 da = new OleDbDataAdapter(liqqry2, con);
                 da.Fill(ds, "total");
             }

@@ -170,8 +170,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         #region For Update
 
         /// <summary>
-        /// The row is matched on BAID alone, so every price row with this BAID is rewritten with
-        /// the same BUID and price.
+        /// Rewrites the price row whose PID equals _OID.
         /// </summary>
         public bool UpdateBarPrice(out string err)
         {
@@ -185,14 +184,13 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd = new OleDbCommand();
                 cmd.Connection = con;
                 // OleDb binds parameters by position, not by name. The order of the AddWithValue
-                // calls below must match the order of the placeholders: BAID, BUID, BarPrice, then
-                // WhereBAID. That is why _id is added twice.
-                cmd.CommandText = @"Update TBLBarPrice set BAID=@BAID,BUID=@BUID,BarPrice=@BarPrice where BAID=@WhereBAID";
+                // calls below must match the order of the placeholders: BAID, BUID, BarPrice, PID.
+                cmd.CommandText = @"Update TBLBarPrice set BAID=@BAID,BUID=@BUID,BarPrice=@BarPrice where PID=@PID";
                 cmd.Connection = con;
                 cmd.Parameters.AddWithValue("@BAID", this._id);
                 cmd.Parameters.AddWithValue("@BUID", this._RID);
                 cmd.Parameters.AddWithValue("@BarPrice", this._rate);
-                cmd.Parameters.AddWithValue("@WhereBAID", this._id);
+                cmd.Parameters.AddWithValue("@PID", this._OID);
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
@@ -765,6 +763,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                 cmd.Parameters.AddWithValue("@BAID", this._BARID);
                 cmd.Parameters.AddWithValue("@BUID", this._vendorid);
+                cmd.Parameters.AddWithValue("@MRDID", this._RID);
                 cmd.Parameters.AddWithValue("@ML", this._ML);
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
@@ -1228,10 +1227,10 @@ namespace BARANDRESTORENT_WPF_.Classes
             try
             {
 
-                string sql = @"Select BookID,BAID,MRDID,FullItemName,Price,QTY from TBLBookTableDetail where OID=@OID";
+                string sql = @"Select BookID,BAID,MRDID,FullItemName,Price,QTY from TBLBookTableDetail where BookID=@BookID";
 
                 da = new OleDbDataAdapter(sql, con);
-                da.SelectCommand.Parameters.AddWithValue("@OID", this._RID);
+                da.SelectCommand.Parameters.AddWithValue("@BookID", this._RID);
                 da.Fill(ds, "Stock");
             }
             catch (Exception ex)

@@ -79,7 +79,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@phoneno", _phoneno);
                 cmd.Parameters.AddWithValue("@Emailid", _emailid);
                 cmd.Parameters.AddWithValue("@Decleration", _Department);
-                cmd.Parameters.AddWithValue("@Licenceno", _location);
+                cmd.Parameters.AddWithValue("@Licenceno", _licenceno);
                 cmd.Parameters.AddWithValue("@Formno", _location);
                 cmd.Parameters.AddWithValue("@picImage", Bytearray);
                 cmd.ExecuteNonQuery();
@@ -752,6 +752,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             bool flag = false;
             try
             {
+                Trans = null;
                 if (con.State == ConnectionState.Closed)
                 {
                     con.Open();
@@ -761,11 +762,11 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                 cmd.Transaction = Trans;
                 cmd.Connection = con;
-                cmd.CommandText = "select * from TBLUSERLOG where USERNAME1=@USERNAME1 or PASSWORD1=@PASSWORD1";
+                cmd.CommandText = "select * from TBLUSERLOG where USERNAME1=@USERNAME1";
                 cmd.Parameters.AddWithValue("@USERNAME1", _Username ?? "");
-                cmd.Parameters.AddWithValue("@PASSWORD1", _password ?? "");
                 if (Convert.ToBoolean(cmd.ExecuteScalar()) == false)
                 {
+                    cmd.Parameters.AddWithValue("@PASSWORD1", _password ?? "");
                     cmd.CommandText = "INSERT INTO TBLUSERLOG (USERNAME1,PASSWORD1)values(@USERNAME1,@PASSWORD1)";
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
@@ -806,7 +807,8 @@ namespace BARANDRESTORENT_WPF_.Classes
 
             catch (Exception ex)
             {
-                Trans.Rollback();
+                if (Trans != null)
+                    Trans.Rollback();
                 error = ex.Message;
 
             }

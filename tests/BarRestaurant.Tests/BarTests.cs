@@ -200,8 +200,7 @@ public class BarTests : DbTest
         Assert.Empty(Rows(obj.selectWastagBar(out error)));
     }
 
-    // The page changes a price by DeleteBarPrice + InsertBarPrice: UpdateBarPrice matches on BAID
-    // alone and would give the brand's other size the same size and price.
+    // The brand's other size keeps its price.
     [Fact]
     public void BarPriceMasterChangesOneSizesPriceOnly()
     {
@@ -211,10 +210,8 @@ public class BarTests : DbTest
             Assert.True(obj.InsertBarPrice(out error), error);
         }
         DataRow row = Rows(obj.selectBarPrice(out error)).Single(r => (string)r["BarItemUnit"] == "750ml");
-        obj.id = (int)row["PID"];
-        Assert.True(obj.DeleteBarPrice(out error), error);
-        obj.id = 1; obj.RID = 2; obj.rate = 950;
-        Assert.True(obj.InsertBarPrice(out error), error);
+        obj.id = 1; obj.RID = 2; obj.rate = 950; obj.OID = (int)row["PID"];
+        Assert.True(obj.UpdateBarPrice(out error), error);
 
         Assert.Equal(new[] { ("1000ml", 1200.0), ("750ml", 950.0) },
             Rows(obj.selectBarPrice(out error)).Select(r => ((string)r["BarItemUnit"], (double)r["BarPrice"])).OrderBy(p => p.Item1));

@@ -127,10 +127,10 @@ public class SettingsTests : DbTest
         Assert.Equal(DBNull.Value, row["picImage"]);
 
         obj.regno = "R-7"; obj.companyname = "Blue Inn"; obj.mobileno = "98"; obj.address = "MG Road"; obj.phoneno = "020";
-        obj.emailid = "a@b"; obj.Department = "Drink responsibly"; obj.location = "FL-3/12"; obj.ImageLoader = new byte[] { 1, 2, 3 };
+        obj.emailid = "a@b"; obj.Department = "Drink responsibly"; obj.licenceno = "FL-3/12"; obj.location = "F-22"; obj.ImageLoader = new byte[] { 1, 2, 3 };
         Assert.True(obj.UpdateCompanydetail(out error), error);
         row = (DataRow)Assert.Single(obj.selectCompanydetail(out error).Tables[0].Rows);
-        Assert.Equal(("Blue Inn", "MG Road", "Drink responsibly", "FL-3/12", "FL-3/12"),
+        Assert.Equal(("Blue Inn", "MG Road", "Drink responsibly", "FL-3/12", "F-22"),
             ((string)row["Companyname"], (string)row["Address"], (string)row["Decleration"], (string)row["Licenceno"], (string)row["Formno"]));
         Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])row["picImage"]);
     }
@@ -172,7 +172,8 @@ public class SettingsTests : DbTest
         var obj = new ClassCommand();
         var forms = obj.selectProjectForm(out string error).Tables[0].Rows;
         string ids = forms[0]["FORMID"] + "," + forms[3]["FORMID"];
-        obj.Username = "ravi"; obj.password = "r1";
+        // A password that another user has is no reason to refuse.
+        obj.Username = "ravi"; obj.password = "admin";
         Assert.True(obj.CreateUser(out error, out string status, ids), error);
         Assert.Null(status);
         Assert.Equal(new[] { "admin", "ravi" }, Column(obj.selectcreateduser(out error), "USERNAME1"));
