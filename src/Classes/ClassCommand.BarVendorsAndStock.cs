@@ -86,7 +86,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertRegistration(out string err)
         {
-            bool stat = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -123,7 +123,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
 
                 identifer = null;
-                stat = true;
+                isDone = true;
             }
             catch (Exception e)
             {
@@ -137,14 +137,14 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return stat;
+            return isDone;
 
         }
 
 
         public bool UpdateVendorRegistrationBar(out string err)
         {
-            bool stat = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -176,7 +176,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                stat = true;
+                isDone = true;
             }
             catch (Exception e)
             {
@@ -189,12 +189,12 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             err = error;
 
-            return stat;
+            return isDone;
         }
 
         public bool DeleteVendorRegistrationBar(out string err)
         {
-            bool stat = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -211,7 +211,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
 
                 identifer = null;
-                stat = true;
+                isDone = true;
 
             }
             catch (Exception e)
@@ -224,7 +224,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return stat;
+            return isDone;
         }
         /// <summary>
         /// Proposes the next vendor number as the highest VBID plus one. For example, a highest
@@ -293,7 +293,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             int strid = 0;
 
 
-            bool stat = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -333,7 +333,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
 
                 identifer = null;
-                stat = true;
+                isDone = true;
             }
             catch (Exception e)
             {
@@ -348,7 +348,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             // obtained.
             id1 = strid;
             err = error;
-            return stat;
+            return isDone;
 
         }
 
@@ -360,7 +360,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             int strid = 0;
 
 
-            bool stat = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -392,7 +392,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
                 strid = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                stat = true;
+                isDone = true;
             }
             catch (Exception e)
             {
@@ -406,7 +406,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
             err = error;
 
-            return stat;
+            return isDone;
         }
 
         //#################################### Stock Entry Product Detail ########################################################
@@ -414,7 +414,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertBarstockentrydetail(out string err)
         {
 
-            bool stat = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -449,7 +449,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
 
                 identifer = null;
-                stat = true;
+                isDone = true;
             }
             catch (Exception e)
             {
@@ -461,13 +461,13 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return stat;
+            return isDone;
 
         }
 
         public bool DeleteBarstockentrydetail(out string err)
         {
-            bool stat = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -483,7 +483,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
 
                 identifer = null;
-                stat = true;
+                isDone = true;
             }
             catch (Exception e)
             {
@@ -495,7 +495,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return stat;
+            return isDone;
         }
 
         //####################################Select Bar Total Stock Entry and Paid #####################################################

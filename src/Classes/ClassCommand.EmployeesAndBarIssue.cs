@@ -110,7 +110,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertBarPayment(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -130,7 +130,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -142,7 +142,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace BARANDRESTORENT_WPF_.Classes
        
         public bool InsertEmployee(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -223,7 +223,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -235,7 +235,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteEmployee(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -255,7 +255,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -267,7 +267,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertEmployeeAttaindance(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -502,7 +502,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -514,7 +514,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
         /// <summary>
         /// An empty result means no row exists for that employee on that day. The # literal carries
@@ -542,7 +542,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertEmployeeSalary(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -559,7 +559,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -571,7 +571,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
 
         /// <summary>
@@ -580,7 +580,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertDesignation(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -595,7 +595,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -607,7 +607,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
         /// <summary>
         /// Rewrites the text of the designation whose ID equals _id. Employees keep their ID link,
@@ -615,7 +615,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool UpdatetDesignation(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -629,7 +629,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -641,7 +641,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
         /// <summary>
         /// Deleting a designation hides every employee that still points at it from selectEmployee,
@@ -649,7 +649,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteDesignation(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -660,7 +660,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                cmd.ExecuteNonQuery();
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -672,7 +672,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
 
         /// <summary>
@@ -701,7 +701,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertStockIssueBar(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -718,7 +718,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -730,7 +730,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
         /// <summary>
         /// The row to change is chosen by _BARID on SBID. The five parameters keep the same
@@ -739,7 +739,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool UpdateStockIssueBar(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -756,7 +756,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -768,12 +768,12 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
 
         public bool DeleteStockIssueBar(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -784,7 +784,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -796,7 +796,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
 
         /// <summary>
@@ -826,7 +826,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertVendorRegRestaurant(out string err)
         {
-            bool res = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -852,7 +852,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                res = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -864,7 +864,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return res;
+            return isDone;
         }
     }
 }

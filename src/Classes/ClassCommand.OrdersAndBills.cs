@@ -14,7 +14,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteResMenuAddItem(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 // The connection is opened only if it is closed, but the finally block always
@@ -33,7 +33,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@MRDID", this._id);
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -45,7 +45,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
         #endregion
 
@@ -133,7 +133,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertBarPrice(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -150,7 +150,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -162,7 +162,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -174,7 +174,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool UpdateBarPrice(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -194,7 +194,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -206,7 +206,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -217,7 +217,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteBarPrice(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -231,7 +231,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@PID", this._id);
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -243,7 +243,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -303,7 +303,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertTableAllotment(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -320,7 +320,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -332,7 +332,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -341,7 +341,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool UpdateTableAllotment(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -359,7 +359,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -371,7 +371,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -487,7 +487,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertOrderTable(out string err, out int id1)
         {
             int OIDT = 0;
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -516,7 +516,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
                 OIDT = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -529,7 +529,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             id1 = OIDT;
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -539,7 +539,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool UpdateOrderTable(out string err)
         {
             int OIDT = 0;
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -564,7 +564,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
                 OIDT = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -576,7 +576,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -586,7 +586,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool CopyOrderTable(out string err)
         {
             int OIDT = 0;
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -607,7 +607,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
                 OIDT = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -619,7 +619,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -628,7 +628,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool CopyBookTableDetail(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -645,7 +645,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -657,7 +657,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -667,7 +667,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool DeleteOrderTableDetail(out string err)
         {
             int OID = 0;
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -681,7 +681,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@OID", this.OID);
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -693,7 +693,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -702,7 +702,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertOrderTableDetail(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -727,7 +727,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -739,7 +739,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -750,7 +750,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertSizeml(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -768,7 +768,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -780,7 +780,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -788,7 +788,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool UpdateTableStatus(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -806,7 +806,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -818,7 +818,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -826,7 +826,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool DeleteOrderTable(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -849,7 +849,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Connection = con;
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -861,7 +861,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -966,7 +966,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertBookTable(out string err, out int id1)
         {
             int OIDT = 0;
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1003,7 +1003,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // rows are linked to it by BookID. On failure id1 is 0.
                 OIDT = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1016,14 +1016,14 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             id1 = OIDT;
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
         #endregion
         #region For Insert Order Table Detail
 
         public bool InsertBookTableDetail(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1049,7 +1049,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1061,7 +1061,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -1069,7 +1069,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool DeleteOrderTableDetailidwise(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1083,7 +1083,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@ID", this._id);
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1095,7 +1095,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -1105,7 +1105,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertCustomerPayment(out string err)
         {
             int OIDT = 0;
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1128,7 +1128,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@IFSC", this._Ifsccode);
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1140,7 +1140,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion
@@ -1309,7 +1309,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertAddRecipy(out string err)
         {
-            Boolean isSaveSuccessfully = false;
+            Boolean isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1344,7 +1344,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                isSaveSuccessfully = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1356,7 +1356,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return isSaveSuccessfully;
+            return isDone;
         }
 
         #endregion

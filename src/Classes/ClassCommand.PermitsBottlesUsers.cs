@@ -12,7 +12,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool DeleteAddRecipy(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -27,7 +27,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -40,7 +40,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectAddRecipy(out string err)
         {
@@ -61,7 +61,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
         public bool UpdateCompanydetail(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -85,7 +85,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -98,7 +98,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectCompanydetail(out string err)
         {
@@ -120,7 +120,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertPermitHolder(out string err,out int id)
         {
             int _ID = 0;
-            bool flag = false;
+            bool isDone = false;
             try
             {
 
@@ -140,7 +140,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
                 _ID = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -154,11 +154,11 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             id = _ID;
             err = error;
-            return flag;
+            return isDone;
         }
         public bool InsertPermitLimitdetail(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -175,7 +175,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -188,7 +188,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectPermitHolderdetail(out string err)
         {
@@ -294,7 +294,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertPermitholderdatewise(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -318,7 +318,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -331,7 +331,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectPermitholderdatewise(out string err)
         {
@@ -375,7 +375,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
         public bool InsertAddopenbottle(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -393,7 +393,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -406,7 +406,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectAddopenbottle(out string err)
         {
@@ -465,7 +465,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
         public bool InsertAddopenbottleml(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -483,7 +483,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -496,11 +496,11 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public bool UpdateAddopenbottleml(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -516,7 +516,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -529,7 +529,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectAddopenbottleml(out string err)
         {
@@ -572,7 +572,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertopenbtlmlPrice(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -589,7 +589,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -602,11 +602,11 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public bool UpdateopenbtlmlPrice(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -625,7 +625,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -638,11 +638,11 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public bool DeleteopenbtlmlPrice(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -656,7 +656,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@OID", _id);
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -669,7 +669,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectopenbtlmlPrice(out string err)
         {
@@ -713,7 +713,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
         public bool InsertopenbottleSale(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -731,7 +731,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -744,12 +744,12 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
         public bool CreateUser(out string err,out string status,string _cformids)
         {
             string str=null;
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 Trans = null;
@@ -786,7 +786,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                             cmd.ExecuteNonQuery();
                         }
                         Trans.Commit();
-                        flag = true;
+                        isDone = true;
 
                     }
                     else
@@ -800,7 +800,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                     str = "already";
                   
                     Trans.Commit();
-                    flag = true;
+                    isDone = true;
 
                 }
             }
@@ -818,7 +818,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             status = str;
             err = error;
-            return flag;
+            return isDone;
         }
         public DataSet selectProjectForm(out string err)
         {
@@ -906,7 +906,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
         public bool Shifttable(out string err)
         {
-            bool flag = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -924,7 +924,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                flag = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -937,7 +937,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return flag;
+            return isDone;
         }
      }
 }

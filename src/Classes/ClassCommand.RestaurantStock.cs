@@ -15,7 +15,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool UpdateVendorRegRestaurant(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
             try
             {
                 // The connection is shared by every method in this class. It is opened only when
@@ -50,7 +50,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -63,7 +63,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             // err is copied from the class-level error field, which only the catch block sets.
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -75,7 +75,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteVendorRegRestaurant(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -89,7 +89,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -101,7 +101,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -193,7 +193,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertRestaurantstockentry(out string err, out int id1)
         {
             int id = 0;
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -230,7 +230,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 id = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -245,7 +245,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             // failure path.
             id1 = id; ;
             err = error;
-            return IsDone;
+            return isDone;
         }
 
         #endregion
@@ -259,7 +259,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool UpdateRestaurantstockentry(out string err)
         {
             int id = 0;
-            bool IsDone = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -291,7 +291,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 id = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -303,7 +303,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
         
@@ -316,7 +316,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertRestaurantPayment(out string err)
         {
             int id = 0;
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -341,7 +341,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -353,7 +353,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }            
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
        
@@ -392,7 +392,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertRestaurantstockentrydetail(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -419,7 +419,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -431,7 +431,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -443,7 +443,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteRestaurantstockentrydetail(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -457,7 +457,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -469,7 +469,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
         
@@ -654,7 +654,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertStockIssueRestaurant(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -676,7 +676,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -688,7 +688,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -701,7 +701,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool UpdateStockIssueRestaurant(out string err)
         {
 
-            bool IsDone = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -722,7 +722,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -734,7 +734,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -745,7 +745,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteStockIssueRestaurant(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -759,7 +759,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -771,7 +771,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -808,7 +808,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertWastageRestaurant(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -830,7 +830,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -842,7 +842,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -854,7 +854,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool UpdateWastageRestaurant(out string err)
         {
 
-            bool IsDone = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -876,7 +876,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -888,7 +888,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -899,7 +899,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteWastageRestaurant(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -913,7 +913,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -925,7 +925,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -961,7 +961,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertWastageBar(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -983,7 +983,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -995,7 +995,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -1007,7 +1007,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool UpdateWastageBar(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1029,7 +1029,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1041,7 +1041,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -1052,7 +1052,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteWastageBar(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -1066,7 +1066,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.ExecuteNonQuery();
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1078,7 +1078,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -1114,7 +1114,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertMenuResCategory(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -1133,7 +1133,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1145,7 +1145,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -1157,7 +1157,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool UpdateResMenuCategory(out string err)
         {
 
-            bool IsDone = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1175,7 +1175,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1187,7 +1187,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -1199,7 +1199,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool DeleteResMenuCategory(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -1215,7 +1215,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1227,7 +1227,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -1263,7 +1263,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertResMenuAddItem(out string err)
         {
-            bool IsDone = false;
+            bool isDone = false;
 
             try
             {
@@ -1285,7 +1285,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1297,7 +1297,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 
@@ -1310,7 +1310,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool UpdateResMenuAddItem(out string err)
         {
 
-            bool IsDone = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed)
@@ -1332,7 +1332,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
 
                 identifer = null;
-                IsDone = true;
+                isDone = true;
             }
             catch (Exception ex)
             {
@@ -1344,7 +1344,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 con.Close();
             }
             err = error;
-            return IsDone;
+            return isDone;
         }
         #endregion
 

@@ -418,7 +418,7 @@ namespace BARANDRESTORENT_WPF_.Classes
       
         public bool InsertUnit(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 // The connection is opened for each call and always closed in finally, so none
@@ -435,17 +435,17 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null;  }
             finally { con.Close(); }
-            // b is true only when ExecuteNonQuery returned without throwing. Any exception leaves
-            // it false.
-            err = error; return b;
+            // isDone is true only when ExecuteNonQuery returned without throwing. Any exception
+            // leaves it false.
+            err = error; return isDone;
         }
         public bool UpdateUnit(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -461,15 +461,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool DeleteUnit(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -484,12 +484,12 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                  
                 identifer = null;
-                b = true;
+                isDone = true;
 
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
 
         public DataSet selectUnit(out string err)
@@ -511,7 +511,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertBarItemUnit(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -526,15 +526,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool UpdateBarItem(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -549,15 +549,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool DeleteBarItemUnit(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -569,12 +569,12 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
               
                 identifer = null;
-                b = true;
+                isDone = true;
 
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
 
         public DataSet selectBarItemUnit(out string err)
@@ -613,7 +613,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertTax(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -629,16 +629,16 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
 
         public bool UpdateTax(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -658,11 +658,11 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
 
         public DataSet selectTax(out string err)
@@ -686,7 +686,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertTable(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -703,15 +703,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null;  }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool UpdateTable(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -727,15 +727,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool DeleteTable(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -748,12 +748,12 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
 
                 identifer = null;
-                b = true;
+                isDone = true;
 
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
 
         public DataSet selectTable(out string err)
@@ -792,7 +792,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertResCategory(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -807,15 +807,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool UpdateResCategory(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -830,15 +830,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool DeleteResCategory(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -853,12 +853,12 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
 
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public DataSet selectResCategory(out string err)
         {
@@ -881,7 +881,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertResAddItem(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -900,15 +900,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool UpdateResAddItem(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -928,15 +928,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool DeleteResAddItem(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -949,12 +949,12 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
 
                 identifer = null;
-                b = true;
+                isDone = true;
 
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
 
         /// <summary>
@@ -1005,7 +1005,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertBarCategory(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -1019,15 +1019,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool UpdateBarCategory(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -1042,15 +1042,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool DeleteBarCategory(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -1065,12 +1065,12 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
 
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public DataSet selectBarCategory(out string err)
         {
@@ -1095,7 +1095,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertBarAddItem(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -1117,15 +1117,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool UpdateBarAddItem(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -1145,15 +1145,15 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         public bool DeleteBarAddItem(out string err)
         {
-            bool b = false;
+            bool isDone = false;
             try
             {
                 if (con.State == ConnectionState.Closed) con.Open();
@@ -1167,12 +1167,12 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.CommandText = "SELECT @@Identity";
                 identifer = null;
-                b = true;
+                isDone = true;
 
             }
             catch (Exception ex) { error = ex.Message; identifer = null; }
             finally { con.Close(); }
-            err = error; return b;
+            err = error; return isDone;
         }
         /// <summary>
         /// Lists every bar item with its bar category name, and also includes BID for callers that
