@@ -666,7 +666,6 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool DeleteOrderTableDetail(out string err)
         {
-            int OID = 0;
             Boolean isDone = false;
             try
             {
@@ -1104,7 +1103,6 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertCustomerPayment(out string err)
         {
-            int OIDT = 0;
             Boolean isDone = false;
             try
             {

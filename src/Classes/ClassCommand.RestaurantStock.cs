@@ -243,7 +243,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             // id1 is assigned after the finally block, so it is set on both the success and the
             // failure path.
-            id1 = id; ;
+            id1 = id;
             err = error;
             return isDone;
         }
@@ -315,7 +315,6 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertRestaurantPayment(out string err)
         {
-            int id = 0;
             bool isDone = false;
 
             try
