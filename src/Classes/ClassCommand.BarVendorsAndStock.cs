@@ -290,7 +290,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         public bool InsertBarstockentry(out string err, out int id1)
         {
 
-            int strid = 0;
+            int newId = 0;
 
 
             bool isDone = false;
@@ -329,7 +329,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // @@Identity is tracked per connection, so it must run on the same open connection
                 // before the finally block closes it. It returns the key of the bill row just
                 // inserted, which callers receive through id1.
-                strid = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
 
 
                 identifer = null;
@@ -346,7 +346,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             // id1 stays 0 when the insert or the identity read fails, so 0 means no bill key was
             // obtained.
-            id1 = strid;
+            id1 = newId;
             err = error;
             return isDone;
 
@@ -357,7 +357,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool UpdateBarstockentry(out string err)
         {
-            int strid = 0;
+            int newId = 0;
 
 
             bool isDone = false;
@@ -390,7 +390,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
-                strid = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }

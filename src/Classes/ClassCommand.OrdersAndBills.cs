@@ -486,7 +486,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool InsertOrderTable(out string err, out int id1)
         {
-            int OIDT = 0;
+            int newId = 0;
             Boolean isDone = false;
             try
             {
@@ -514,7 +514,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // must run before Close, and no other insert may run in between. Callers get that
                 // key through id1, which is 0 if the insert failed.
                 cmd.CommandText = "SELECT @@Identity";
-                OIDT = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }
@@ -527,7 +527,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 con.Close();
             }
-            id1 = OIDT;
+            id1 = newId;
             err = error;
             return isDone;
         }
@@ -538,7 +538,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool UpdateOrderTable(out string err)
         {
-            int OIDT = 0;
+            int newId = 0;
             Boolean isDone = false;
             try
             {
@@ -562,7 +562,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@OID", this.OID);
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
-                OIDT = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }
@@ -585,7 +585,7 @@ namespace BARANDRESTORENT_WPF_.Classes
 
         public bool CopyOrderTable(out string err)
         {
-            int OIDT = 0;
+            int newId = 0;
             Boolean isDone = false;
             try
             {
@@ -605,7 +605,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // SELECT @@Identity runs on the same open connection straight after the insert.
                 // The scalar is read here, before the finally block closes the connection.
                 cmd.CommandText = "SELECT @@Identity";
-                OIDT = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }
@@ -964,7 +964,7 @@ namespace BARANDRESTORENT_WPF_.Classes
        
         public bool InsertBookTable(out string err, out int id1)
         {
-            int OIDT = 0;
+            int newId = 0;
             Boolean isDone = false;
             try
             {
@@ -1000,7 +1000,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.CommandText = "SELECT @@Identity";
                 // This returns the key of the new TBLBookTable row through id1, and the detail
                 // rows are linked to it by BookID. On failure id1 is 0.
-                OIDT = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }
@@ -1013,7 +1013,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 con.Close();
             }
-            id1 = OIDT;
+            id1 = newId;
             err = error;
             return isDone;
         }

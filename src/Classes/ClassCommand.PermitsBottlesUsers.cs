@@ -119,7 +119,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
         public bool InsertPermitHolder(out string err,out int id)
         {
-            int _ID = 0;
+            int newId = 0;
             bool isDone = false;
             try
             {
@@ -138,7 +138,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.Parameters.AddWithValue("@kindof", _branch);
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
-                _ID = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }
@@ -152,7 +152,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 con.Close();
             }
-            id = _ID;
+            id = newId;
             err = error;
             return isDone;
         }

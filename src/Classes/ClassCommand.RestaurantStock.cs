@@ -192,7 +192,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool InsertRestaurantstockentry(out string err, out int id1)
         {
-            int id = 0;
+            int newId = 0;
             bool isDone = false;
 
             try
@@ -228,7 +228,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // insert on it.
                 cmd.CommandText = "SELECT @@Identity";
 
-                id = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }
@@ -243,7 +243,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             // id1 is assigned after the finally block, so it is set on both the success and the
             // failure path.
-            id1 = id;
+            id1 = newId;
             err = error;
             return isDone;
         }
@@ -258,7 +258,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public bool UpdateRestaurantstockentry(out string err)
         {
-            int id = 0;
+            int newId = 0;
             bool isDone = false;
             try
             {
@@ -289,7 +289,7 @@ namespace BARANDRESTORENT_WPF_.Classes
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SELECT @@Identity";
 
-                id = Convert.ToInt32(cmd.ExecuteScalar());
+                newId = Convert.ToInt32(cmd.ExecuteScalar());
                 identifer = null;
                 isDone = true;
             }
