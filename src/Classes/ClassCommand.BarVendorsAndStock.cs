@@ -232,7 +232,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public string getregnovendorbar()
         {
-            string c = "1";
+            string nextNo = "1";
             string SQL = "Select VBID from TBLVendorRegistrationBar order by VBID  desc";
             OleDbCommand cmd = new OleDbCommand(SQL, con);
             // The open sits outside the try, so a failure to open reaches the caller instead of
@@ -242,9 +242,9 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 // On an empty table ExecuteScalar returns null and Convert.ToInt32 turns it into
                 // 0, so the default "1" is kept.
-                int reg_no1 = Convert.ToInt32(cmd.ExecuteScalar());
-                if (reg_no1 != 0)
-                    c = (reg_no1 + 1).ToString();
+                int lastNo = Convert.ToInt32(cmd.ExecuteScalar());
+                if (lastNo != 0)
+                    nextNo = (lastNo + 1).ToString();
 
             }
             catch
@@ -254,7 +254,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 con.Close();
             }
-            return c;
+            return nextNo;
         }
 
 

@@ -384,7 +384,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public string getregno()
         {
-            string id = "1";
+            string nextNo = "1";
             string sqlStr = "Select EmpID from TBLEmployee order by EID  desc";
             OleDbCommand cmdRegno = new OleDbCommand(sqlStr, con);
             // Open sits outside the try and has no closed-state check, so the connection must be
@@ -392,9 +392,9 @@ namespace BARANDRESTORENT_WPF_.Classes
             con.Open();
             try
             {
-                int userID = Convert.ToInt32(cmdRegno.ExecuteScalar());
-                if (userID != 0)
-                    id = (userID + 1).ToString();
+                int lastNo = Convert.ToInt32(cmdRegno.ExecuteScalar());
+                if (lastNo != 0)
+                    nextNo = (lastNo + 1).ToString();
             }
             catch
             {
@@ -404,7 +404,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 con.Close();
             }
-            return id;
+            return nextNo;
         }
 
         /// <summary>

@@ -1269,7 +1269,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public string getlastbillno()
         {
-            string ss1 = "1";
+            string nextNo = "1";
             string theQuery = "Select Billno from TBLBookTable order by BookID  desc";
             OleDbCommand com = new OleDbCommand(theQuery, con);
             
@@ -1280,15 +1280,15 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                     // ExecuteScalar returns only the first column of the first row, which is the
                     // newest row under the descending sort. With no rows it returns null, and
-                    // Convert.ToInt32(null) gives 0, so ss1 stays "1". A Billno that is not
+                    // Convert.ToInt32(null) gives 0, so nextNo stays "1". A Billno that is not
                     // numeric throws here, the empty catch swallows it, and the result is also
                     // "1".
-                    int abc = Convert.ToInt32(com.ExecuteScalar());
+                    int lastNo = Convert.ToInt32(com.ExecuteScalar());
                     // A stored Billno of 0 is treated the same as no bill at all, so the next
                     // number starts again at "1".
-                    if (abc != 0)
+                    if (lastNo != 0)
                     {
-                        ss1 = (abc + 1).ToString();
+                        nextNo = (lastNo + 1).ToString();
                     }
 
             }
@@ -1300,7 +1300,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 con.Close();
             }
-            return ss1;
+            return nextNo;
 
         }
         #region For Insert

@@ -113,7 +113,7 @@ namespace BARANDRESTORENT_WPF_.Classes
         /// </summary>
         public string getregnovendorRestaurant()
         {
-            string _MaxID = "1";
+            string nextNo = "1";
             // Because of the descending order, ExecuteScalar takes the first column of the first
             // row, which is the highest VRID.
             string Str = "Select VRID from TBLVendorRegRestaurant order by VRID  desc";
@@ -124,10 +124,10 @@ namespace BARANDRESTORENT_WPF_.Classes
             {
                 // On an empty table ExecuteScalar returns null, which Convert.ToInt32 turns into
                 // 0, so the default "1" stands.
-                int MaxID = Convert.ToInt32(orcmd.ExecuteScalar());
-                if (MaxID != 0)
+                int lastNo = Convert.ToInt32(orcmd.ExecuteScalar());
+                if (lastNo != 0)
                 {
-                    _MaxID = (MaxID + 1).ToString();
+                    nextNo = (lastNo + 1).ToString();
                 }
             }
             catch
@@ -141,7 +141,7 @@ namespace BARANDRESTORENT_WPF_.Classes
             }
             // The number is only read, not reserved. Two calls in a row return the same value
             // until a vendor row is inserted.
-            return _MaxID;
+            return nextNo;
         }
         #endregion
 
