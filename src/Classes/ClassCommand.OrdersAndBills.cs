@@ -126,7 +126,6 @@ namespace BARANDRESTORENT_WPF_.Classes
         }
         #endregion
        
-        #region Final4
 
 
         #region For Insert
@@ -477,7 +476,6 @@ namespace BARANDRESTORENT_WPF_.Classes
             err = error;
             return ds;
         }
-        #endregion
         #endregion
 
         #region New Table Ordering
@@ -960,7 +958,6 @@ namespace BARANDRESTORENT_WPF_.Classes
         #endregion
 
         #region Bar And Resto
-        #region MyRegion
        
         public bool InsertBookTable(out string err, out int id1)
         {
@@ -1017,7 +1014,6 @@ namespace BARANDRESTORENT_WPF_.Classes
             err = error;
             return isDone;
         }
-        #endregion
         #region For Insert Order Table Detail
 
         public bool InsertBookTableDetail(out string err)
