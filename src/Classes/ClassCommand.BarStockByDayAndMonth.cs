@@ -26,12 +26,12 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // Purchases come from stock-entry details joined to their header on BSID, because
                 // the paid date lives on the header. Dates are written year first inside #
                 // delimiters, so Jet cannot read the day and month the wrong way round.
-                string a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                string sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                    "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "#  and d.BUID=1 ";
                 // Each select returns only the sum, with no BUID column. The DataTable name given
                 // to Fill is therefore the only thing that tells the sizes apart, and a reader
                 // must look a size up by exactly that name.
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 // Fill opens the connection itself when it is closed and closes it again
                 // afterwards. It leaves an already open connection open, so every query here runs
                 // in whatever state con is in on entry.
@@ -40,159 +40,159 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // The opening window ends before _MDate and starts after _MDate minus two days.
                 // With date-only values, if _MDate is the 10th the bounds are the 8th and the
                 // 10th, so only purchases paid on the 9th are counted.
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                     "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "#  and d.BUID=2 ";
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "750mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                     "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=3 ";
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "375mlOP");
 
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                     "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=4 ";
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "180mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                     "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=5 ";
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "90mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                     "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=6 ";
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "60mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                     "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=7 ";
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "650mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                  "and s.PaidDate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=8 ";
-                da = new OleDbDataAdapter(a, con);
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "325mlOP");
 
                 // Sales come from table-order lines alone, counting only those with Status false.
                 // The window bounds match the purchase queries above, so with date-only values
                 // only the day before _MDate is counted.
-                string b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                string sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                     "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=1 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 // When no line matches, SUM still returns one row whose value is DBNull rather
                 // than zero. Each table always has exactly one row, and a reader must treat the
                 // null as 0.
                 da.Fill(ds, "1000mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                         "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=2 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "750mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                         "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=3 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "375mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                         "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=4 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "180mlOS");
 
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                         "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=5 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "90mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                         "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=6 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "60mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                         "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=7 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "650mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate < #" + _MDate.ToString("yyyy/MM/dd") + "# " +
                         "and d.Adddate > #" + _MDate.AddDays(-2).ToString("yyyy/MM/dd") + "# and d.BUID=8 ";
-                da = new OleDbDataAdapter(b, con);
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "325mlOS");
 
                 //*************************************Present
 
-                string c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=1 ";
+                string sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.Paiddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=1 ";
                 // An equality test on the date matches only values stored at midnight of _MDate.
                 // An entry holding a time of day falls outside this total.
-                da = new OleDbDataAdapter(c, con);
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "1000mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=2 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=2 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "750mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=3 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=3 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "375mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=4 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=4 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "180mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=5 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=5 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "90mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=6 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=6 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "60mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=7 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=7 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "650mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=8 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and s.PaidDate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=8 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "325mlP");
 
                 //**************
 
-                string d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=1 ";
+                string sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=1 ";
                 // Same bottle order and BUID pairing as the purchase blocks above. Adding a size
                 // means a new query in each of the four groups, each with its own table name.
-                da = new OleDbDataAdapter(d, con);
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "1000mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=2 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=2 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "750mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=3 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=3 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "375mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=4 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=4 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "180mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=5 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=5 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "90mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=6 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=6 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "60mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=7 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=7 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "650mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=8 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and d.Adddate = #" + _MDate.ToString("yyyy/MM/dd") + "# and d.BUID=8 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "325mlS");
 
 
@@ -224,139 +224,139 @@ namespace BARANDRESTORENT_WPF_.Classes
                 // DataSet would append rows to tables of the same name.
                 ds = new DataSet();
 
-                string a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=1 ";
-                da = new OleDbDataAdapter(a, con);
+                string sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=1 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "1000mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=2 ";
-                da = new OleDbDataAdapter(a, con);
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=2 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "750mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=3 ";
-                da = new OleDbDataAdapter(a, con);
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=3 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "375mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=4 ";
-                da = new OleDbDataAdapter(a, con);
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=4 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "180mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=5 ";
-                da = new OleDbDataAdapter(a, con);
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=5 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "90mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=6 ";
-                da = new OleDbDataAdapter(a, con);
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=6 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "60mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=7 ";
-                da = new OleDbDataAdapter(a, con);
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=7 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "650mlOP");
 
-                a = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=8 ";
-                da = new OleDbDataAdapter(a, con);
+                sqlOP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and (Month([s.Paiddate]) < " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " or Year([s.Paiddate]) < " + _YDate.Year + ") and d.BUID=8 ";
+                da = new OleDbDataAdapter(sqlOP, con);
                 da.Fill(ds, "325mlOP");
 
-                string b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=1 ";
-                da = new OleDbDataAdapter(b, con);
+                string sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=1 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "1000mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=2 ";
-                da = new OleDbDataAdapter(b, con);
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=2 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "750mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=3 ";
-                da = new OleDbDataAdapter(b, con);
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=3 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "375mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=4 ";
-                da = new OleDbDataAdapter(b, con);
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=4 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "180mlOS");
 
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=5 ";
-                da = new OleDbDataAdapter(b, con);
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=5 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "90mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=6 ";
-                da = new OleDbDataAdapter(b, con);
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=6 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "60mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=7 ";
-                da = new OleDbDataAdapter(b, con);
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=7 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "650mlOS");
 
-                b = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=8 ";
-                da = new OleDbDataAdapter(b, con);
+                sqlOS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and (Month([d.Adddate]) < " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " or Year([d.Adddate]) < " + _YDate.Year + ") and d.BUID=8 ";
+                da = new OleDbDataAdapter(sqlOS, con);
                 da.Fill(ds, "325mlOS");
 
                 // P and S sum every entry whose month and year both equal those of _YDate, so any
                 // day within one month yields the same totals. Month() and Year() are applied to
                 // each stored value, so the time of day an entry carries does not affect the
                 // match.
-                string c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=1 ";
-                da = new OleDbDataAdapter(c, con);
+                string sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=1 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "1000mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=2 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=2 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "750mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=3 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=3 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "375mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=4 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=4 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "180mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=5 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=5 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "90mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=6 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=6 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "60mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=7 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=7 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "650mlP");
 
-                c = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=8 ";
-                da = new OleDbDataAdapter(c, con);
+                sqlP = "Select SUM(d.QUANTITY) from TBLBarstockentry as s,TBLBarstockentrydetail as d where s.BSID=d.BSID and Month([s.Paiddate]) = " + _YDate.Month + " and Year([s.Paiddate]) = " + _YDate.Year + " and d.BUID=8 ";
+                da = new OleDbDataAdapter(sqlP, con);
                 da.Fill(ds, "325mlP");
 
                 // Sales for the month again count only order lines with Status false, matching the
                 // daily rule.
-                string d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=1 ";
-                da = new OleDbDataAdapter(d, con);
+                string sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=1 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "1000mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=2 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=2 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "750mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=3 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=3 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "375mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=4 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=4 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "180mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=5 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=5 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "90mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=6 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=6 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "60mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=7 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=7 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "650mlS");
 
-                d = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=8 ";
-                da = new OleDbDataAdapter(d, con);
+                sqlS = "Select SUM(d.QTY) from TBLBookTableDetail as d where d.Status=false and Month([d.Adddate]) = " + _YDate.Month + " and Year([d.Adddate]) = " + _YDate.Year + " and d.BUID=8 ";
+                da = new OleDbDataAdapter(sqlS, con);
                 da.Fill(ds, "325mlS");
 
 
