@@ -27,19 +27,19 @@ namespace BARANDRESTORENT_WPF_
             foreach (DataRow r in ds.Tables[0].Rows)
             {
                 obj.id = Convert.ToInt32(r["RAID"]);
-                DataSet k = obj.selectRestaurantstockentrydetail(out error);
+                DataSet sums = obj.selectRestaurantstockentrydetail(out error);
                 // A failed sum leaves out its table and the one after it.
-                if (!k.Tables.Contains("Issue")) { MessageBox.Show(error); return; }
-                double purchased = sum(k, "Stock"), issued = sum(k, "Issue");
+                if (!sums.Tables.Contains("Issue")) { MessageBox.Show(error); return; }
+                double purchased = sum(sums, "Stock"), issued = sum(sums, "Issue");
                 stock.Rows.Add(r["ResCategory"], r["FullItemName"], purchased, issued, purchased - issued);
             }
             GRDstock.ItemsSource = stock.DefaultView;
         }
 
         // Each table holds one sum, DBNull when no rows matched.
-        private double sum(DataSet k, string table)
+        private double sum(DataSet sums, string table)
         {
-            object v = k.Tables[table].Rows[0][0];
+            object v = sums.Tables[table].Rows[0][0];
             return v == DBNull.Value ? 0 : Convert.ToDouble(v);
         }
     }

@@ -33,20 +33,20 @@ namespace BARANDRESTORENT_WPF_
                     obj.id = Convert.ToInt32(i["BAID"]);
                     obj.RID = Convert.ToInt32(u["BUID"]);
                     ds = obj.selectstockentrydetail(out error);
-                    double stock = N(ds, "Stock"), issue = N(ds, "Issue");
+                    double stock = sum(ds, "Stock"), issue = sum(ds, "Issue");
                     obj.BARID = obj.RID;
                     ds = obj.selectcounterdetail(out error);
-                    double counter = N(ds, "Issue") - N(ds, "Sale") - N(ds, "Open");
+                    double counter = sum(ds, "Issue") - sum(ds, "Sale") - sum(ds, "Open");
                     if (stock != 0 || issue != 0 || counter != 0)
                         dt.Rows.Add(i["FullItemName"], u["BarItemUnit"], stock, stock - issue, counter, stock - issue + counter);
                 }
             GRDStock.ItemsSource = dt.DefaultView;
         }
 
-        private double N(DataSet d, string t)
+        private double sum(DataSet sums, string table)
         {
-            if (!d.Tables.Contains(t) || d.Tables[t].Rows.Count == 0 || d.Tables[t].Rows[0][0] == DBNull.Value) return 0;
-            return Convert.ToDouble(d.Tables[t].Rows[0][0]);
+            if (!sums.Tables.Contains(table) || sums.Tables[table].Rows.Count == 0 || sums.Tables[table].Rows[0][0] == DBNull.Value) return 0;
+            return Convert.ToDouble(sums.Tables[table].Rows[0][0]);
         }
     }
 }

@@ -33,17 +33,17 @@ namespace BARANDRESTORENT_WPF_
                     obj.id = Convert.ToInt32(i["BAID"]);
                     obj.BARID = Convert.ToInt32(u["BUID"]);
                     ds = obj.selectcounterdetail(out error);
-                    double issue = N(ds, "Issue"), sale = N(ds, "Sale"), open = N(ds, "Open");
+                    double issue = sum(ds, "Issue"), sale = sum(ds, "Sale"), open = sum(ds, "Open");
                     if (issue != 0 || sale != 0 || open != 0)
                         dt.Rows.Add(i["FullItemName"], u["BarItemUnit"], issue, sale, open, issue - sale - open);
                 }
             GRDStock.ItemsSource = dt.DefaultView;
         }
 
-        private double N(DataSet d, string t)
+        private double sum(DataSet sums, string table)
         {
-            if (!d.Tables.Contains(t) || d.Tables[t].Rows.Count == 0 || d.Tables[t].Rows[0][0] == DBNull.Value) return 0;
-            return Convert.ToDouble(d.Tables[t].Rows[0][0]);
+            if (!sums.Tables.Contains(table) || sums.Tables[table].Rows.Count == 0 || sums.Tables[table].Rows[0][0] == DBNull.Value) return 0;
+            return Convert.ToDouble(sums.Tables[table].Rows[0][0]);
         }
     }
 }

@@ -27,19 +27,19 @@ namespace BARANDRESTORENT_WPF_
             foreach (DataRow r in ds.Tables[0].Rows)
             {
                 obj.id = Convert.ToInt32(r["RAID"]);
-                DataSet k = obj.selectKitchenAvldetail(out error);
+                DataSet sums = obj.selectKitchenAvldetail(out error);
                 // A failed sum leaves out its table and the ones after it.
-                if (!k.Tables.Contains("Wastage")) { MessageBox.Show(error); return; }
-                double issued = sum(k, "Issue"), used = sum(k, "Receipy"), wasted = sum(k, "Wastage");
+                if (!sums.Tables.Contains("Wastage")) { MessageBox.Show(error); return; }
+                double issued = sum(sums, "Issue"), used = sum(sums, "Receipy"), wasted = sum(sums, "Wastage");
                 stock.Rows.Add(r["ResCategory"], r["FullItemName"], issued, used, wasted, issued - used - wasted);
             }
             GRDstock.ItemsSource = stock.DefaultView;
         }
 
         // Each table holds one sum, DBNull when no rows matched.
-        private double sum(DataSet k, string table)
+        private double sum(DataSet sums, string table)
         {
-            object v = k.Tables[table].Rows[0][0];
+            object v = sums.Tables[table].Rows[0][0];
             return v == DBNull.Value ? 0 : Convert.ToDouble(v);
         }
     }

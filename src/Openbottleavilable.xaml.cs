@@ -36,17 +36,17 @@ namespace BARANDRESTORENT_WPF_
                     obj.id = Convert.ToInt32(i["BAID"]);
                     obj.BARID = buid;
                     ds = obj.selectcounterdetailopen(out error);
-                    double open = N(ds, "Open"), sold = N(ds, "Sale"), ml = open * Ml[buid] - sold;
+                    double open = sum(ds, "Open"), sold = sum(ds, "Sale"), ml = open * Ml[buid] - sold;
                     if (open != 0 || sold != 0)
                         dt.Rows.Add(i["FullItemName"], u["BarItemUnit"], open, sold, ml, Math.Round(ml / Ml[buid], 2));
                 }
             GRDStock.ItemsSource = dt.DefaultView;
         }
 
-        private double N(DataSet d, string t)
+        private double sum(DataSet sums, string table)
         {
-            if (!d.Tables.Contains(t) || d.Tables[t].Rows.Count == 0 || d.Tables[t].Rows[0][0] == DBNull.Value) return 0;
-            return Convert.ToDouble(d.Tables[t].Rows[0][0]);
+            if (!sums.Tables.Contains(table) || sums.Tables[table].Rows.Count == 0 || sums.Tables[table].Rows[0][0] == DBNull.Value) return 0;
+            return Convert.ToDouble(sums.Tables[table].Rows[0][0]);
         }
     }
 }
