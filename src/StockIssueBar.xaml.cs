@@ -37,10 +37,10 @@ namespace BARANDRESTORENT_WPF_
             unit_SelectionChanged(null, null);
         }
 
-        private double N(DataSet d, string t)
+        private double sum(DataSet sums, string table)
         {
-            if (!d.Tables.Contains(t) || d.Tables[t].Rows.Count == 0 || d.Tables[t].Rows[0][0] == DBNull.Value) return 0;
-            return Convert.ToDouble(d.Tables[t].Rows[0][0]);
+            if (!sums.Tables.Contains(table) || sums.Tables[table].Rows.Count == 0 || sums.Tables[table].Rows[0][0] == DBNull.Value) return 0;
+            return Convert.ToDouble(sums.Tables[table].Rows[0][0]);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace BARANDRESTORENT_WPF_
             obj.id = Convert.ToInt32(CMBBrand.SelectedValue);
             obj.RID = Convert.ToInt32(CMBUnit.SelectedValue);
             ds = obj.selectstockentrydetail(out error);
-            labelstore.Content = "In store: " + (N(ds, "Stock") - N(ds, "Issue"));
+            labelstore.Content = "In store: " + (sum(ds, "Stock") - sum(ds, "Issue"));
         }
 
         private bool fill()

@@ -25,7 +25,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 CMBBrand.ItemsSource = ds.Tables[0].DefaultView;
         }
 
-        double V(string name)
+        double sum(string name)
         {
             return ds.Tables.Contains(name) && ds.Tables[name].Rows[0][0] != DBNull.Value ? Convert.ToDouble(ds.Tables[name].Rows[0][0]) : 0;
         }
@@ -38,8 +38,8 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 t.Columns.Add(c, typeof(double));
             foreach (string s in sizes)
             {
-                double o = V(s + "OP") - V(s + "OS") - (V(s + "P") - V(s + "S"));
-                t.Rows.Add(s, o, V(s + "P"), V(s + "S"), o + V(s + "P") - V(s + "S"));
+                double opening = sum(s + "OP") - sum(s + "OS") - (sum(s + "P") - sum(s + "S"));
+                t.Rows.Add(s, opening, sum(s + "P"), sum(s + "S"), opening + sum(s + "P") - sum(s + "S"));
             }
             return t;
         }

@@ -23,7 +23,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 CMBBrand.ItemsSource = ds.Tables[0].DefaultView;
         }
 
-        double V(string name)
+        double sum(string name)
         {
             return ds.Tables.Contains(name) && ds.Tables[name].Rows[0][0] != DBNull.Value ? Convert.ToDouble(ds.Tables[name].Rows[0][0]) : 0;
         }
@@ -46,7 +46,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             for (int i = 0; i < names.Length; i++)
             {
                 t.Columns.Add(names[i], typeof(double));
-                row[i + 1] = V(names[i]);
+                row[i + 1] = sum(names[i]);
             }
             t.Rows.Add(row);
             CRT.DailyReport1 report = new CRT.DailyReport1();

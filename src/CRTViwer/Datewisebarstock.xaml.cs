@@ -21,7 +21,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             InitializeComponent();
         }
 
-        double V(string name)
+        double sum(string name)
         {
             return ds.Tables.Contains(name) && ds.Tables[name].Rows[0][0] != DBNull.Value ? Convert.ToDouble(ds.Tables[name].Rows[0][0]) : 0;
         }
@@ -42,8 +42,8 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 t.Columns.Add(c, typeof(double));
             foreach (string s in sizes)
             {
-                double o = V(s + "OP") - V(s + "OS");
-                t.Rows.Add(s, o, V(s + "P"), V(s + "S"), o + V(s + "P") - V(s + "S"));
+                double opening = sum(s + "OP") - sum(s + "OS");
+                t.Rows.Add(s, opening, sum(s + "P"), sum(s + "S"), opening + sum(s + "P") - sum(s + "S"));
             }
             CRT.Datewisebarstock1 report = new CRT.Datewisebarstock1();
             report.SetDataSource(rds);

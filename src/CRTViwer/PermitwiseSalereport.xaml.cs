@@ -22,7 +22,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
         }
 
         // A size with no limit row counts as 0.
-        double V(string name)
+        double sum(string name)
         {
             return ds.Tables.Contains(name) && ds.Tables[name].Rows.Count > 0 && ds.Tables[name].Rows[0][0] != DBNull.Value ? Convert.ToDouble(ds.Tables[name].Rows[0][0]) : 0;
         }
@@ -34,7 +34,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             DataTable sale = rds.Tables.Add("PermitSale");
             foreach (string s in sizes)
                 sale.Columns.Add(s, typeof(double));
-            sale.Rows.Add(Array.ConvertAll(sizes, s => (object)V(s)));
+            sale.Rows.Add(Array.ConvertAll(sizes, s => (object)sum(s)));
             ds = obj.selectPermitHolderdetail(out error);
             if (ds.Tables.Count == 0)
             {
@@ -51,7 +51,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 obj.id = Convert.ToInt32(r["HID"]);
                 ds = obj.selectPermitHolderLimit(out error);
                 foreach (string s in sizes)
-                    r[s] = V(s);
+                    r[s] = sum(s);
             }
             CRT.PermitwiseSalereport1 report = new CRT.PermitwiseSalereport1();
             report.SetDataSource(rds);

@@ -20,7 +20,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             InitializeComponent();
         }
 
-        double V(string name)
+        double sum(string name)
         {
             return ds.Tables.Contains(name) && ds.Tables[name].Rows[0][0] != DBNull.Value ? Convert.ToDouble(ds.Tables[name].Rows[0][0]) : 0;
         }
@@ -44,7 +44,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             {
                 obj.id = Convert.ToInt32(r["RAID"]);
                 ds = obj.selectKitchenAvldetail(out error);
-                double issued = V("Issue"), used = V("Receipy"), wasted = V("Wastage");
+                double issued = sum("Issue"), used = sum("Receipy"), wasted = sum("Wastage");
                 t.Rows.Add(r["ResCategory"], r["FullItemName"], issued, used, wasted, issued - used - wasted);
             }
             CRT.RestroKitchenReport1 report = new CRT.RestroKitchenReport1();

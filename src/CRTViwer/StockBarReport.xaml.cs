@@ -24,7 +24,7 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 CMBBrand.ItemsSource = ds.Tables[0].DefaultView;
         }
 
-        double V(string name)
+        double sum(string name)
         {
             return ds.Tables.Contains(name) && ds.Tables[name].Rows[0][0] != DBNull.Value ? Convert.ToDouble(ds.Tables[name].Rows[0][0]) : 0;
         }
@@ -48,8 +48,8 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
             for (int i = 0; i < sizes.Length; i++)
             {
                 string s = sizes[i];
-                double open = V(s + "OP") - V(s + "OS");
-                t.Rows.Add(s, open, V(s + "P"), V(s + "S"), open + V(s + "P") - V(s + "S"));
+                double open = sum(s + "OP") - sum(s + "OS");
+                t.Rows.Add(s, open, sum(s + "P"), sum(s + "S"), open + sum(s + "P") - sum(s + "S"));
             }
             CRT.StockBarReport1 report = new CRT.StockBarReport1();
             report.SetDataSource(rds);

@@ -34,8 +34,8 @@ public class BarTests : DbTest
 
     static DataRow[] Rows(DataSet ds, string table = null) => (table == null ? ds.Tables[0] : ds.Tables[table]).Rows.Cast<DataRow>().ToArray();
 
-    // The pages' N(): a SUM table's value, 0 when nothing matched.
-    static double N(DataSet ds, string table) => ds.Tables[table].Rows[0][0] is DBNull ? 0 : Convert.ToDouble(ds.Tables[table].Rows[0][0]);
+    // The pages' sum(): a SUM table's value, 0 when nothing matched.
+    static double sum(DataSet ds, string table) => ds.Tables[table].Rows[0][0] is DBNull ? 0 : Convert.ToDouble(ds.Tables[table].Rows[0][0]);
 
     void Header(string billno, float total, float paid)
     {
@@ -157,7 +157,7 @@ public class BarTests : DbTest
         obj.RID = bsid;
         Assert.Single(Rows(obj.selectBarstockentryproductdetail(out error)));
         obj.id = 1; obj.RID = 2;
-        Assert.Equal(10, N(obj.selectstockentrydetail(out error), "Stock"));
+        Assert.Equal(10, sum(obj.selectstockentrydetail(out error), "Stock"));
     }
 
     [Fact]
@@ -167,19 +167,19 @@ public class BarTests : DbTest
         Issue(1, 2, 4);
         obj.id = 1; obj.RID = 2;
         DataSet store = obj.selectstockentrydetail(out error);
-        Assert.Equal(6, N(store, "Stock") - N(store, "Issue"));
+        Assert.Equal(6, sum(store, "Stock") - sum(store, "Issue"));
         DataRow row = Rows(obj.selectStockIssueBar(out error)).Single();
         Assert.Equal(("Whisky Blue", "Ravi", "750ml", 4.0), ((string)row["FullItemName"], (string)row["FullName"], (string)row["BarItemUnit"], (double)row["IssueQty"]));
 
         obj.empid = 1; obj.id = 1; obj.RID = 2; obj.Qty = 5; obj.date = Day; obj.BARID = (int)row["SBID"];
         Assert.True(obj.UpdateStockIssueBar(out error), error);
         obj.id = 1; obj.RID = 2;
-        Assert.Equal(5, N(obj.selectstockentrydetail(out error), "Issue"));
+        Assert.Equal(5, sum(obj.selectstockentrydetail(out error), "Issue"));
 
         obj.BARID = (int)row["SBID"];
         Assert.True(obj.DeleteStockIssueBar(out error), error);
         obj.id = 1; obj.RID = 2;
-        Assert.Equal(0, N(obj.selectstockentrydetail(out error), "Issue"));
+        Assert.Equal(0, sum(obj.selectstockentrydetail(out error), "Issue"));
     }
 
     [Fact]
@@ -240,8 +240,8 @@ public class BarTests : DbTest
         CounterMoves();
         obj.id = 1; obj.BARID = 2; obj.RID = 1;
         DataSet ds = obj.selectcounterdetail(out error);
-        Assert.Equal((6.0, 2.0, 1.0), (N(ds, "Issue"), N(ds, "Sale"), N(ds, "Open")));
-        Assert.Equal(3, N(ds, "Issue") - N(ds, "Sale") - N(ds, "Open"));
+        Assert.Equal((6.0, 2.0, 1.0), (sum(ds, "Issue"), sum(ds, "Sale"), sum(ds, "Open")));
+        Assert.Equal(3, sum(ds, "Issue") - sum(ds, "Sale") - sum(ds, "Open"));
     }
 
     [Fact]
@@ -252,9 +252,9 @@ public class BarTests : DbTest
         DataSet store = obj.selectstockentrydetail(out error);
         obj.BARID = obj.RID;
         DataSet counter = obj.selectcounterdetail(out error);
-        double inStore = N(store, "Stock") - N(store, "Issue"), atCounter = N(counter, "Issue") - N(counter, "Sale") - N(counter, "Open");
+        double inStore = sum(store, "Stock") - sum(store, "Issue"), atCounter = sum(counter, "Issue") - sum(counter, "Sale") - sum(counter, "Open");
         Assert.Equal((4.0, 3.0), (inStore, atCounter));
-        Assert.Equal(N(store, "Stock") - N(counter, "Sale") - N(counter, "Open"), inStore + atCounter);
+        Assert.Equal(sum(store, "Stock") - sum(counter, "Sale") - sum(counter, "Open"), inStore + atCounter);
     }
 
     [Fact]
@@ -298,7 +298,7 @@ public class BarTests : DbTest
         Sale(1, 1, 1, 60, true);
         obj.id = 1; obj.BARID = 2;
         DataSet ds = obj.selectcounterdetailopen(out error);
-        Assert.Equal(2 * 750 - 210, N(ds, "Open") * 750 - N(ds, "Sale"));
+        Assert.Equal(2 * 750 - 210, sum(ds, "Open") * 750 - sum(ds, "Sale"));
     }
 
     [Fact]
