@@ -52,10 +52,10 @@ namespace BARANDRESTORENT_WPF_
                 GRDBills.ItemsSource = ds.Tables["Stock"].DefaultView;
         }
 
-        private double N(TextBox t)
+        private double number(TextBox box)
         {
             double v;
-            double.TryParse(t.Text, out v);
+            double.TryParse(box.Text, out v);
             return v;
         }
 
@@ -64,10 +64,10 @@ namespace BARANDRESTORENT_WPF_
             double sub = 0;
             foreach (DataRow r in dt.Rows)
                 sub += Convert.ToDouble(r["TOTALAMT"]);
-            double tot = sub + N(txttax) - N(txtdiscount);
+            double tot = sub + number(txttax) - number(txtdiscount);
             txtsubtotal.Text = sub.ToString();
             txttotal.Text = tot.ToString();
-            txtbalance.Text = (tot - N(txtpaid)).ToString();
+            txtbalance.Text = (tot - number(txtpaid)).ToString();
         }
 
         private void calc(object sender, TextChangedEventArgs e)
@@ -101,14 +101,14 @@ namespace BARANDRESTORENT_WPF_
             r["FullItemName"] = ((DataRowView)CMBBrand.SelectedItem)["FullItemName"];
             r["BUID"] = CMBUnit.SelectedValue;
             r["BarItemUnit"] = ((DataRowView)CMBUnit.SelectedItem)["BarItemUnit"];
-            r["QUANTITY"] = N(txtqty);
-            r["Rate"] = N(txtrate);
+            r["QUANTITY"] = number(txtqty);
+            r["Rate"] = number(txtrate);
             r["Strength"] = txtstrength.Text;
             r["TotalIMEL"] = txtimel.Text;
             r["EXPIRYDATE"] = txtexpiry.Text;
             r["BATCHNO"] = txtbatch.Text;
             r["MFG"] = txtmfg.Text;
-            r["TOTALAMT"] = N(txtqty) * N(txtrate);
+            r["TOTALAMT"] = number(txtqty) * number(txtrate);
             dt.Rows.Add(r);
             total();
         }
@@ -127,12 +127,12 @@ namespace BARANDRESTORENT_WPF_
             total();
             obj.billno = txtbillno.Text;
             obj.Paiddate = DTPDate.SelectedDate.Value.Date;
-            obj.tax = (float)N(txttax);
-            obj.discount = (float)N(txtdiscount);
-            obj.Subtotal = (float)N(txtsubtotal);
-            obj.paidamt = (float)N(txtpaid);
-            obj.balance = (float)N(txtbalance);
-            obj.total = (float)N(txttotal);
+            obj.tax = (float)number(txttax);
+            obj.discount = (float)number(txtdiscount);
+            obj.Subtotal = (float)number(txtsubtotal);
+            obj.paidamt = (float)number(txtpaid);
+            obj.balance = (float)number(txtbalance);
+            obj.total = (float)number(txttotal);
             obj.accountno = txtaccount.Text;
             obj.bank = txtbank.Text;
             obj.branch = txtbranch.Text;
@@ -164,9 +164,9 @@ namespace BARANDRESTORENT_WPF_
         {
             if (!header()) return;
             obj.RID = Convert.ToInt32(CMBVendor.SelectedValue);
-            int id1;
-            if (!obj.InsertBarstockentry(out error, out id1)) { MessageBox.Show(error); return; }
-            if (lines(id1)) { MessageBox.Show("Purchase saved"); newbill(); bindbills(); }
+            int newBsid;
+            if (!obj.InsertBarstockentry(out error, out newBsid)) { MessageBox.Show(error); return; }
+            if (lines(newBsid)) { MessageBox.Show("Purchase saved"); newbill(); bindbills(); }
         }
 
         private void btnupdate_Click(object sender, RoutedEventArgs e)
