@@ -77,9 +77,9 @@ public class EmployeeTests : DbTest
     {
         int eid = AddEmployee("Ravi", 1, 3000);
         var obj = new ClassCommand { id = eid };
-        for (int d = 0; d < 3; d++) { obj.date = Day.AddDays(d); obj.Status = d > 0; obj.InsertEmployeeAttaindance(out string e); }
+        for (int d = 0; d < 3; d++) { obj.date = Day.AddDays(d); obj.Status = d > 0; obj.InsertEmployeeAttaindance(out _); }
         // The same month a year before does not count.
-        obj.date = Day.AddYears(-1); obj.Status = false; obj.InsertEmployeeAttaindance(out string before);
+        obj.date = Day.AddYears(-1); obj.Status = false; obj.InsertEmployeeAttaindance(out _);
         obj.id = 0;
         obj.selectEmployee(out string error);
         obj.id = eid;

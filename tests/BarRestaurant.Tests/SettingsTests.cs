@@ -139,7 +139,7 @@ public class SettingsTests : DbTest
     public void DatabaseBackupCopiesTheFileTheConnectionStringNames()
     {
         var obj = new ClassCommand { table = "T1" };
-        obj.InsertTable(out string error);
+        obj.InsertTable(out _);
 
         // The page's path resolution, line for line.
         string file = new DbConnectionStringBuilder { ConnectionString = new ClassConnection().Connection() }["Data Source"].ToString();
