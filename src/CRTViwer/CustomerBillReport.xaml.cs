@@ -41,11 +41,11 @@ namespace BARANDRESTORENT_WPF_.CRTViwer
                 OleDbDataAdapter da = new OleDbDataAdapter(Ssql, con);
                 // Rows go into the dataset table named TBLBookTable, which the report reads from.
                 try { da.Fill(ds, "TBLBookTable");}
-                catch(Exception e3) { MessageBox.Show(e3.Message); return; }
+                catch(Exception ex) { MessageBox.Show(ex.Message); return; }
                 string Ssql2 = "Select * from TBLCompanydetail";
                 OleDbDataAdapter da1 = new OleDbDataAdapter(Ssql2, con);
                 try { da1.Fill(ds, "TBLCompanydetail"); }
-                catch(Exception e2) { MessageBox.Show(e2.Message); return; }
+                catch(Exception ex) { MessageBox.Show(ex.Message); return; }
                 CRT.PrintBillCustomer report = new CRT.PrintBillCustomer();
                 report.SetDataSource(ds);
                 // The subreport is bound only to the business details table, and its name must
